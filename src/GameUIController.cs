@@ -138,7 +138,7 @@ public class GameUIController : MonoBehaviour
 					{
 						Heyzap.HZInterstitialAd.Show();
 					}
-					GameObject.Find("GameManager").SendMessage("LoadMenu");
+					GameObject.Find("GameManager").SendMessage("LoadMenu",1);
 					Time.timeScale = 0.0f;
 				}
 				

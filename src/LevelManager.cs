@@ -18,6 +18,7 @@ public class LevelManager : MonoBehaviour
 	
 	void Start ()
 	{
+		menu = GameObject.Find("MenuManager").GetComponent<MenuManager>();
 		if(gameObject.GetComponent<Button>())
 		{
 			myButton = GetComponent<Button>();
