@@ -299,6 +299,7 @@ public class GameController : MonoBehaviour
 			{
 				if(isAttack)
 					hit.enabled = true;
+				isGameEnd = true;
 				isTimeUp = true;
 				isGameOver = true;
 				Debug.Log("level over"+ headShotCounter);
