@@ -223,7 +223,7 @@ namespace UnityEngine
 		/// <summary>
 		/// Awake once and OnEnable each time a script's object becomes active.
 		/// </summary>
-		public static void Refresh()
+		internal static void Refresh()
 		{
 			if (building)
 				return;
