@@ -91,7 +91,7 @@ public static class Program
 					return;
 			}
 		}
-		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+		catch (Exception e)
 		{
 			Console.WriteLine("cannot do \"" + line + "\": " + e.Message);
 		}
