@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
-	public const float FrameLength = 0.1f;
+	const float FrameLength = 0.1f;
 
 	static void Main()
 	{
