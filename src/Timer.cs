@@ -76,6 +76,7 @@ public class Timer : MonoBehaviour
             }
             StartCoroutine(HintWait());
             is_touch = true;
+            is_pause = true;
         }
 
         // Below 1 s counts as time up. is_pause makes game over start once. WaitGameOver reads

@@ -96,11 +96,11 @@ public class RoundTests : Play
 		Do("load TimerLevel", "set Timer gameTime 20", "wait 0.1");
 		Assert.True(Shows("Hint"));
 		Assert.False(Shows("HUD"));
-		Do("wait 3");
+		Do("wait 3.1");
 		Assert.False(Shows("Hint"));
-		Assert.Equal("00:17", Shown<GUIText>("Time").text);
+		Assert.Equal("00:20", Shown<GUIText>("Time").text);
 		Assert.Equal("Target 0/2", Shown<GUIText>("Target").text);
-		Do("wait 16.5");
+		Do("wait 19.5");
 		Assert.False(Shows("GameOver"));
 		Do("wait 1");
 		Assert.True(Shows("GameOver"));
