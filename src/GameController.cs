@@ -237,7 +237,7 @@ public class GameController : MonoBehaviour
 			int seconds = Mathf.FloorToInt(gameTime-minutes*60);
 			gameTime -= Time.deltaTime;
 			timerText = string.Format ("{00:00}:{01:00}", minutes,seconds);
-			timer.text = timerText.ToString();
+			timer.text = timerText;
 
 			// The warning loop starts once, below 11 seconds. The flag stops a new loop from
 			// starting every frame.
@@ -411,11 +411,11 @@ public class GameController : MonoBehaviour
 		GameObject.Find ("Admob").GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
 		// Unlock keys have the form "<animal>_Level_<n>". An animal 2 win on LevelLoaded 4 sets
 		// "2_Level_5", and from then on every win sets "Animal_3" again.
-		int levelulock=PlayerPrefs.GetInt("LevelLoaded")+1;
-		int animalulock=PlayerPrefs.GetInt("SelectAnimal")+1;
-		PlayerPrefs.SetInt(PlayerPrefs.GetInt("SelectAnimal")+"_Level_"+levelulock,1);
+		int levelUnlock=PlayerPrefs.GetInt("LevelLoaded")+1;
+		int animalUnlock=PlayerPrefs.GetInt("SelectAnimal")+1;
+		PlayerPrefs.SetInt(PlayerPrefs.GetInt("SelectAnimal")+"_Level_"+levelUnlock,1);
 		if(PlayerPrefs.GetInt(PlayerPrefs.GetInt("SelectAnimal")+"_Level_5")==1) {
-			PlayerPrefs.SetInt("Animal_"+animalulock,1) ;
+			PlayerPrefs.SetInt("Animal_"+animalUnlock,1) ;
 						}
 		Time.timeScale = 0.0f;
 		actionPreset.SetActive (false);
@@ -434,8 +434,7 @@ public class GameController : MonoBehaviour
 		for (i=0; i<randomNumbers.Length; i++)
 		{
 			bool notdone=false;
-			int randomNumbersInt = UnityEngine.Random.Range(0,genPos);
-			randomNumbers[i] = randomNumbersInt;
+			randomNumbers[i] = UnityEngine.Random.Range(0,genPos);
 			
 			
 			for (int j=0;j<i;j++)
