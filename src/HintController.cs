@@ -180,7 +180,7 @@ public class HintController : MonoBehaviour
 	public IEnumerator ObjHint(){
 		
 		obj.text=string.Empty;
-		foreach (char letter in objText.ToCharArray()){
+		foreach (char letter in objText){
 			obj.text += letter;
 			TypingSoundCntorl();
 			yield return new WaitForSeconds (0.1f);

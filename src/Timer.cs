@@ -65,7 +65,7 @@ public class Timer : MonoBehaviour
                 // 30.
                 remaintime = totaltime - gameTime;
                 text = string.Format("{00:00}:{01:00}", minutes, seconds);
-                time.text = string.Empty + text;
+                time.text = text;
             }
         }
         else
